@@ -9,7 +9,7 @@ namespace hextrans
         private byte length = 0;
         private byte[] addr = new byte[2];
         private byte type = 0;
-        private byte[] buffer = new byte[16];
+        private byte[] buffer = new byte[255];
         private byte check = 0;
         private byte all = 0;
 
@@ -43,7 +43,6 @@ namespace hextrans
 
             all += type;
 
-            // buffer holds 16 bytes, so a record longer than that throws.
             for (int i = 0; i < max; i++)
             {
                 buffer[i] = Convert.ToByte(str.Substring(i * 2 + 9, 2), 16);
