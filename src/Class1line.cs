@@ -24,9 +24,6 @@ namespace hextrans
             all = 0;
             max = (ushort)length;
 
-            if (max == 0)
-                return;
-
             all += length;
 
             // addr[1] holds the high address byte and addr[0] the low one, so the offset shifts
@@ -42,6 +39,9 @@ namespace hextrans
             type = Convert.ToByte(str.Substring(7, 2), 16);
 
             all += type;
+
+            if (max == 0)
+                return;
 
             for (int i = 0; i < max; i++)
             {
