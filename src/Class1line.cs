@@ -56,9 +56,6 @@ namespace hextrans
         {
             string retstr = ":";
 
-            ushort max = 0;
-            max = (ushort)length;
-
             all += offset;
             // The checksum is the two's complement of the byte sum, so raising the high address
             // byte by offset raises the sum by offset too. Example: sum 0x34, offset 0x10 gives
@@ -77,7 +74,7 @@ namespace hextrans
             retstr += hextostring(type);
 
             //数据缓冲区部分
-            for (int i = 0; i < max; i++)
+            for (int i = 0; i < length; i++)
             {
                 retstr += hextostring(buffer[i]);
             }
