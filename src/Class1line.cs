@@ -22,7 +22,7 @@ namespace hextrans
             ushort max = 0;
             length = Convert.ToByte(str.Substring(1, 2), 16);
             all = 0;
-            max = (ushort)length;
+            max = length;
 
             all += length;
 
